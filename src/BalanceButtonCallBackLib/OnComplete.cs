@@ -1,0 +1,43 @@
+namespace BalanceButtonCallBackLib
+{
+public class OnComplete{
+	private OnSuccess onSuccess;
+	private OnError onError;
+
+	public OnComplete()
+	{
+	}
+
+	public void SetSuccessCallBack(OnSuccess del)
+	{
+		onSuccess = del;
+	}
+
+	public void SetErrorCallBack(OnError del)
+	{
+		onError = del;
+	}
+
+	public void GetonSuccess(string key)
+	{
+		// The balance reply is handed on as the raw string, not parsed.
+		onSuccess(key);
+	}
+
+	public void GetonError(string key)
+	{
+		try
+		{
+			MobageError json = MobageLitJson.JsonMapper.ToObject<MobageError>(key);
+			onError(json);
+		}
+		catch
+		{
+			MobageError json = new MobageError();
+			json.code = 500;
+			json.description = "Internal error.";
+			onError(json);
+		}
+	}	
+}
+}

@@ -1,0 +1,44 @@
+namespace BankInventryCallBackLib
+{
+public class OnComplete{
+	private OnSuccess onSuccess;
+	private OnError onError;
+
+	public OnComplete()
+	{
+	}
+
+	public void SetSuccessCallBack(OnSuccess del)
+	{
+		onSuccess = del;
+	}
+
+	public void SetErrorCallBack(OnError del)
+	{
+		onError = del;
+	}
+
+	public void GetonSuccess(string key)
+	{
+		// A parse failure here is not caught; it propagates and onSuccess is skipped.
+		MobageItemData item = MobageLitJson.JsonMapper.ToObject<MobageItemData>(key);
+		onSuccess(item);
+	}
+
+	public void GetonError(string key)
+	{
+		try
+		{
+			MobageError json = MobageLitJson.JsonMapper.ToObject<MobageError>(key);
+			onError(json);
+		}
+		catch
+		{
+			MobageError json = new MobageError();
+			json.code = 500;
+			json.description = "Internal error.";
+			onError(json);
+		}
+	}	
+}
+}

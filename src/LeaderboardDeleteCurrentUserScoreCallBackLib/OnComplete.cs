@@ -1,0 +1,43 @@
+namespace LeaderboardDeleteCurrentUserScoreCallBackLib
+{
+public class OnComplete{
+	private OnSuccess onSuccess;
+	private OnError onError;
+	
+	public OnComplete()
+	{
+	}
+	public void SetSuccessCallBack(OnSuccess del)
+	{
+		onSuccess = del;
+	}
+	public void SetErrorCallBack(OnError del)
+	{
+		onError = del;
+	}
+	
+	/// <summary>
+	/// The reply text is ignored; success carries no data.
+	/// </summary>
+	public void GetonSuccess(string utf8string)
+	{
+		onSuccess();
+	}
+	
+	public void GetonError(string key)
+	{
+		try
+		{
+			MobageError json = MobageLitJson.JsonMapper.ToObject<MobageError>(key);
+			onError(json);
+		}
+		catch
+		{
+			MobageError json = new MobageError();
+			json.code = 500;
+			json.description = "Internal error.";
+			onError(json);
+		}
+	}	
+}
+}

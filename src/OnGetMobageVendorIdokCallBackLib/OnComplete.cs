@@ -1,0 +1,52 @@
+namespace OnGetMobageVendorIdokCallBackLib
+{
+public class OnComplete{
+	private OnSuccess onSuccess;
+	private OnError onError;
+	public OnComplete()
+	{
+	}
+	public void SetSuccessCallBack(OnSuccess del)
+	{
+		onSuccess = del;
+	}
+	public void SetErrorCallBack(OnError del)
+	{
+		onError = del;
+	}
+	
+	/// <summary>
+	/// The vendor id is passed on as the raw reply text; an exception thrown by onSuccess turns
+	/// into a code 500 error.
+	/// </summary>
+	public void GetonSuccess(string utf8string)
+	{
+		try{
+			string json = utf8string;
+			onSuccess(json);
+		}
+		catch{
+			MobageError err = new MobageError();
+			err.code = 500;
+			err.description = "Internal error.";
+			onError(err);
+		}
+	}
+	
+	public void GetonError(string key)
+	{
+		try
+		{
+			MobageError json = MobageLitJson.JsonMapper.ToObject<MobageError>(key);
+			onError(json);
+		}
+		catch
+		{
+			MobageError json = new MobageError();
+			json.code = 500;
+			json.description = "Internal error.";
+			onError(json);
+		}
+	}	
+}
+}

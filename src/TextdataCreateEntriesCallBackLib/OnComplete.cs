@@ -1,0 +1,47 @@
+namespace TextdataCreateEntriesCallBackLib
+{
+public class OnComplete{
+	private OnSuccess onSuccess;
+	private OnError onError;
+
+	public OnComplete()
+	{
+	}
+
+	public void SetSuccessCallBack(OnSuccess fnc)
+	{
+		onSuccess = fnc;
+	}
+	
+	public void SetErrorCallBack(OnError fnc)
+	{
+		onError = fnc;
+	}
+	
+	public void GetonSuccess(string utf8string)
+	{
+		// Text entries arrive as UTF-8 and are converted before parsing; a parse failure is not
+		// caught and skips onSuccess.
+		string unistr = MobageDispatcher.UTF8ToUnicode(utf8string);
+		MobageText text = MobageLitJson.JsonMapper.ToObject<MobageText>(unistr);
+		onSuccess(text);
+	}	
+
+	
+	public void GetonError(string key)
+	{
+		try
+		{
+			MobageError json = MobageLitJson.JsonMapper.ToObject<MobageError>(key);
+			onError(json);
+		}
+		catch
+		{
+			MobageError json = new MobageError();
+			json.code = 500;
+			json.description = "Internal error.";
+			onError(json);
+		}
+	}
+}
+}

@@ -1,0 +1,47 @@
+namespace TextdataUpdateEntriesCallBackLib
+{
+public class OnComplete{
+	private OnSuccess onSuccess;
+	private OnError onError;
+		
+	public OnComplete()
+	{
+		
+	}
+	
+	public void SetSuccessCallBack(OnSuccess del)
+	{
+		onSuccess = del;
+	}
+	
+	public void SetErrorCallBack(OnError del)
+	{
+		onError = del;
+	}
+	
+	/// <summary>
+	/// This handler takes no reply text, so it is invoked without arguments.
+	/// </summary>
+	public void GetonSuccess()
+	{
+		onSuccess();
+	}
+
+	
+	public void GetonError(string key)
+	{
+		try
+		{
+			MobageError json = MobageLitJson.JsonMapper.ToObject<MobageError>(key);
+			onError(json);
+		}
+		catch
+		{
+			MobageError json = new MobageError();
+			json.code = 500;
+			json.description = "Internal error.";
+			onError(json);
+		}
+	}
+}
+}
