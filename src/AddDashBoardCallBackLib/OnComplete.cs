@@ -1,5 +1,7 @@
 namespace AddDashBoardCallBackLib
 {
+public delegate void OnDis();
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnDis onDis;
 	private OnError onError;

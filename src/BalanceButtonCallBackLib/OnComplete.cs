@@ -1,5 +1,7 @@
 namespace BalanceButtonCallBackLib
 {
+public delegate void OnSuccess(string balance);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

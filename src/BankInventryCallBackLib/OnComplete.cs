@@ -1,5 +1,7 @@
 namespace BankInventryCallBackLib
 {
+public delegate void OnSuccess(MobageItemData item);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

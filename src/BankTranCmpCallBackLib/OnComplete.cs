@@ -1,5 +1,7 @@
 namespace BankTranCmpCallBackLib
 {
+public delegate void OnSuccess(MobageTransaction transaction);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

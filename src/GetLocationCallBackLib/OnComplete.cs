@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 namespace GetLocationCallBackLib
 {
+public delegate void OnSuccess(List<string> location);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 namespace GetNearbyFriendsCallBackLib
 {
+public delegate void OnSuccess(List<MobageCNLBSUser> users, MobageResult result);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

@@ -1,5 +1,7 @@
 namespace LeaderboardDeleteCurrentUserScoreCallBackLib
 {
+public delegate void OnSuccess();
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 namespace LeaderboardGetTopScoresListCallBackLib
 {
+public delegate void OnSuccess(List<MobageLeaderboardTopScore> scores);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

@@ -1,5 +1,7 @@
 namespace LeaderboardUpdateCurrentUserScoreCallBackLib
 {
+public delegate void OnSuccess(MobageLeaderboardTopScore score);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

@@ -1,5 +1,7 @@
 namespace LogoutCallBackLib
 {
+public delegate void OnSuccess();
+public delegate void OnCancel();
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnCancel onCancel;

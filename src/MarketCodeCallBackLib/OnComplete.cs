@@ -1,5 +1,6 @@
 namespace MarketCodeCallBackLib
 {
+public delegate void OnGetMarketCode(int marketCode);
 public class OnComplete{
 	private OnGetMarketCode onGetMarketCode;
 	public OnComplete()

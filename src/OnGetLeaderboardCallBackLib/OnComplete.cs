@@ -1,5 +1,7 @@
 namespace OnGetLeaderboardCallBackLib
 {
+public delegate void OnSuccess(MobageLeaderboardResponse leaderboard);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

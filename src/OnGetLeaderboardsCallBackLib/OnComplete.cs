@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 namespace OnGetLeaderboardsCallBackLib
 {
+public delegate void OnSuccess(List<MobageLeaderboardResponse> leaderboards);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

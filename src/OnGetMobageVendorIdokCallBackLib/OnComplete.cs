@@ -1,5 +1,7 @@
 namespace OnGetMobageVendorIdokCallBackLib
 {
+public delegate void OnSuccess(string vendorId);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

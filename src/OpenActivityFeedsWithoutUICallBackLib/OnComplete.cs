@@ -1,5 +1,7 @@
 namespace OpenActivityFeedsWithoutUICallBackLib
 {
+public delegate void OnSuccess();
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

@@ -1,5 +1,7 @@
 namespace RemoteNotificationGetEnableCallBackLib
 {
+public delegate void OnSuccess(bool enabled);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

@@ -2,6 +2,7 @@ using MobageLitJson;
 
 namespace RemoteNotificationHandlerCallBackLib
 {
+public delegate void OnSuccess(MobageRemoteNotificationPayload payload);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	public OnComplete()

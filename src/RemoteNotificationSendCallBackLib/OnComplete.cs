@@ -2,6 +2,8 @@ using MobageLitJson;
 
 namespace RemoteNotificationSendCallBackLib
 {
+public delegate void OnSuccess(MobageRemoteNotificationResponse response);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

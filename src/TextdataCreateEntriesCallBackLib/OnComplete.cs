@@ -1,5 +1,7 @@
 namespace TextdataCreateEntriesCallBackLib
 {
+public delegate void OnSuccess(MobageText text);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

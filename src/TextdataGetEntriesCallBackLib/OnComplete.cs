@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 namespace TextdataGetEntriesCallBackLib
 {
+public delegate void OnSuccess(List<MobageText> texts);
+public delegate void OnError(MobageError error);
 public class OnComplete{
 	private OnSuccess onSuccess;
 	private OnError onError;

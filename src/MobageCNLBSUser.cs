@@ -1,0 +1,6 @@
+public class MobageCNLBSUser
+{
+	public string id;
+	public string nickname;
+	public int age;
+}

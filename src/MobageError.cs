@@ -1,0 +1,5 @@
+public class MobageError
+{
+	public int code;
+	public string description;
+}

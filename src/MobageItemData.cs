@@ -1,0 +1,5 @@
+public class MobageItemData
+{
+	public string id;
+	public string name;
+}

@@ -1,0 +1,5 @@
+public class MobageLeaderboardResponse
+{
+	public string id;
+	public string title;
+}

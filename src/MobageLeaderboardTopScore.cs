@@ -1,0 +1,6 @@
+public class MobageLeaderboardTopScore
+{
+	public string userId;
+	public int score;
+	public int rank;
+}

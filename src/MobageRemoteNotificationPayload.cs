@@ -1,0 +1,4 @@
+public class MobageRemoteNotificationPayload
+{
+	public string message;
+}

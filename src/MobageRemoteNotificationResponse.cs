@@ -1,0 +1,5 @@
+public class MobageRemoteNotificationResponse
+{
+	public string id;
+	public MobageRemoteNotificationPayload payload;
+}

@@ -1,0 +1,5 @@
+public class MobageText
+{
+	public string id;
+	public string data;
+}

@@ -1,0 +1,5 @@
+public class MobageTransaction
+{
+	public string id;
+	public string comment;
+}
