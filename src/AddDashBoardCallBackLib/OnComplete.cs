@@ -30,11 +30,21 @@ public class OnComplete{
 	}
 	
 	/// <summary>
-	/// A parse failure here is not caught.
+	/// Error text that is not valid error JSON becomes code 500.
 	/// </summary>
 	public void GetonError(string key)
 	{
-		MobageError json = MobageLitJson.JsonMapper.ToObject<MobageError>(key);
+		MobageError json;
+		try
+		{
+			json = MobageLitJson.JsonMapper.ToObject<MobageError>(key);
+		}
+		catch
+		{
+			json = new MobageError();
+			json.code = 500;
+			json.description = "Internal error.";
+		}
 		onError(json);
 	}
 }

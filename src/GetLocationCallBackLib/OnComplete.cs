@@ -40,7 +40,17 @@ public class OnComplete{
 	
 	public void GetonError(string key)
 	{
-		MobageError json = MobageLitJson.JsonMapper.ToObject<MobageError>(key);
+		MobageError json;
+		try
+		{
+			json = MobageLitJson.JsonMapper.ToObject<MobageError>(key);
+		}
+		catch
+		{
+			json = new MobageError();
+			json.code = 500;
+			json.description = "Internal error.";
+		}
 		onError(json);		
 	}
 }

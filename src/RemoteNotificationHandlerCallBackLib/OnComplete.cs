@@ -24,12 +24,11 @@ public class OnComplete{
 		try
 		{
 			json = JsonMapper.ToObject<MobageRemoteNotificationPayload>(utf8string);
-			onSuccess(json);
 		}
 		catch
 		{
-			onSuccess(json);
 		}
+		onSuccess(json);
 	}
 }
 }

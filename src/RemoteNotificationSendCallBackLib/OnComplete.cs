@@ -48,18 +48,18 @@ public class OnComplete{
 	/// </summary>
 	public void GetonError(string key)
 	{
+		MobageError json;
 		try
 		{
-			MobageError json = JsonMapper.ToObject<MobageError>(key);
-			onError(json);
+			json = JsonMapper.ToObject<MobageError>(key);
 		}
 		catch
 		{
-			MobageError json = new MobageError();
+			json = new MobageError();
 			json.code = 500;
 			json.description = "Internal error.";
-			onError(json);
 		}
+		onError(json);
 	}
 }
 }

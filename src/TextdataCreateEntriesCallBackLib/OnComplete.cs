@@ -32,18 +32,18 @@ public class OnComplete{
 	
 	public void GetonError(string key)
 	{
+		MobageError json;
 		try
 		{
-			MobageError json = MobageLitJson.JsonMapper.ToObject<MobageError>(key);
-			onError(json);
+			json = MobageLitJson.JsonMapper.ToObject<MobageError>(key);
 		}
 		catch
 		{
-			MobageError json = new MobageError();
+			json = new MobageError();
 			json.code = 500;
 			json.description = "Internal error.";
-			onError(json);
 		}
+		onError(json);
 	}
 }
 }

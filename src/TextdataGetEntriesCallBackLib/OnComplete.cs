@@ -39,7 +39,7 @@ public class OnComplete{
 				break;
 			}
 			
-			unistr = unistr.Remove(start,7 + start);
+			unistr = unistr.Remove(0,start + 7);
 			
 			// No later marker means the remaining text is the last entry.
 			end = unistr.IndexOf("entry::");
@@ -63,18 +63,18 @@ public class OnComplete{
 	
 	public void GetonError(string err)	
 	{
+		MobageError json;
 		try
 		{
-			MobageError json = MobageLitJson.JsonMapper.ToObject<MobageError>(err);
-			onError(json);
+			json = MobageLitJson.JsonMapper.ToObject<MobageError>(err);
 		}
 		catch
 		{
-			MobageError json = new MobageError();
+			json = new MobageError();
 			json.code = 500;
 			json.description = "Internal error.";
-			onError(json);
 		}
+		onError(json);
 	}
 }
 }
