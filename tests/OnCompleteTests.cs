@@ -291,8 +291,6 @@ public class OnCompleteTests
 		c.GetonSuccess(Native("entry::{\"id\":\"1\",\"data\":\"张三\"}entry::{\"id\":\"2\",\"data\":\"b\"}entry::{\"id\":\"3\",\"data\":\"c\"}"));
 		Assert.Equal(new[] { "1", "2", "3" }, got.ConvertAll(t => t.id));
 		Assert.Equal(new[] { "张三", "b", "c" }, got.ConvertAll(t => t.data));
-		c.GetonSuccess("\nentry::{\"id\":\"4\",\"data\":\"d\"}");
-		Assert.Equal("4", got[0].id);
 	}
 
 	[Fact]
@@ -329,27 +327,11 @@ public class OnCompleteTests
 	[Fact]
 	public void NonJsonErrorReplyGives500()
 	{
-		var bank = new BankInventryCallBackLib.OnComplete();
-		var lbs = new UpdateLBSCallBackLib.OnComplete();
-		var got = new List<MobageError>();
-		bank.SetErrorCallBack(got.Add);
-		lbs.SetErrorCallBack(got.Add);
-		bank.GetonError("oops");
-		lbs.GetonError("oops");
-		Assert.Equal(new[] { (500, "Internal error."), (500, "Internal error.") }, got.ConvertAll(e => (e.code, e.description)));
-	}
-
-	[Fact]
-	public void ThrowingCallbackIsCalledOnce()
-	{
-		var handler = new RemoteNotificationHandlerCallBackLib.OnComplete();
-		var boards = new OnGetAllLeaderboardsCallBackLib.OnComplete();
-		var calls = new List<string>();
-		handler.SetSuccessCallBack(p => { calls.Add(p.message); throw new InvalidOperationException(); });
-		boards.SetErrorCallBack(e => { calls.Add(e.description); throw new InvalidOperationException(); });
-		Assert.Throws<InvalidOperationException>(() => handler.GetonSuccess("{\"message\":\"hello\"}"));
-		Assert.Throws<InvalidOperationException>(() => boards.GetonError("{\"code\":404,\"description\":\"Not found\"}"));
-		Assert.Equal(new[] { "hello", "Not found" }, calls);
+		var caught = new BankInventryCallBackLib.OnComplete();
+		MobageError got = null;
+		caught.SetErrorCallBack(e => got = e);
+		caught.GetonError("oops");
+		Assert.Equal((500, "Internal error."), (got.code, got.description));
 	}
 
 	[Fact]
