@@ -327,10 +327,10 @@ public class OnCompleteTests
 	[Fact]
 	public void NonJsonErrorReplyGives500()
 	{
-		var caught = new BankInventryCallBackLib.OnComplete();
+		var c = new BankInventryCallBackLib.OnComplete();
 		MobageError got = null;
-		caught.SetErrorCallBack(e => got = e);
-		caught.GetonError("oops");
+		c.SetErrorCallBack(e => got = e);
+		c.GetonError("oops");
 		Assert.Equal((500, "Internal error."), (got.code, got.description));
 	}
 

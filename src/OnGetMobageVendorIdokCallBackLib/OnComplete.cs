@@ -24,8 +24,7 @@ public class OnComplete{
 	public void GetonSuccess(string utf8string)
 	{
 		try{
-			string json = utf8string;
-			onSuccess(json);
+			onSuccess(utf8string);
 		}
 		catch{
 			MobageError err = new MobageError();
